@@ -70,6 +70,10 @@ public class AdManager : MonoBehaviour
 
     public void ShowRewardedVideo()
     {
+        if (Admob.Instance().isRewardedVideoReady())
+        {
+            Admob.Instance().showRewardedVideo();
+        }
     }
 
     void AdManager_rewardedVideoEventHandler(string eventName, string message)
