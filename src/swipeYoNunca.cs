@@ -33,11 +33,11 @@ public class swipeYoNunca : MonoBehaviour
                 Scene actualScene = SceneManager.GetActiveScene();
                 // Scene names must match the build exactly; any other scene still counts toward
                 // the bonus card.
-                if(actualScene.name == "4.YoNuncaJuego")
+                if(actualScene.name == "5.YoNuncaJuego")
                 {
                     textYN.nextText(); 
                 }
-                else if(SceneManager.GetActiveScene().name == "2^5.TajaExpres")
+                else if(SceneManager.GetActiveScene().name == "12.TajaExpres")
                 {
                     textTE.nextText();
                 } 
