@@ -57,12 +57,11 @@ public class AddSentences : MonoBehaviour
     {
         // The true argument opens the file for appending, so the sentences already in it are kept.
         StreamWriter loaderFiles = new StreamWriter(path, true);
-        loaderFiles.WriteLine(); //saltar de línea
         // Only the first 10 entries are written. The 10-line check in Load10Sentences guarantees
         // they exist.
         for (int i = 0; i < 10; i++)
         {
-            loaderFiles.Write(allFrases[i]);
+            loaderFiles.Write("\n" + allFrases[i]); //saltar de línea
         }
         loaderFiles.Close();
     }
