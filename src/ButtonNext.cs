@@ -60,7 +60,7 @@ public class ButtonNext : MonoBehaviour
             else if (SceneManager.GetActiveScene().name == "10.RingOfFireModos")
             {
                 // Ring of Fire needs at least two players.
-                nextButton.interactable = globalModes.playerList.Count > 1 ? true : false;
+                nextButton.interactable = globalModes.ROFplayers.Count > 1 ? true : false;
             }
 
         }
