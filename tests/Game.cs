@@ -52,9 +52,9 @@ static class Game
     public static List<string> Texts(string output, string name) =>
         Regex.Matches(output, "^ *" + name + " .*?text=\"(.*)\"", RegexOptions.Multiline).Select(m => m.Groups[1].Value).ToList();
 
-    /// <summary>The shown line of the object with this name, from the last show.</summary>
+    /// <summary>The first shown line of the object with this name.</summary>
     public static string Shown(string output, string name) =>
-        Regex.Matches(output, "^ *" + name + "( .*)?$", RegexOptions.Multiline).Select(m => m.Value.Trim()).LastOrDefault();
+        Regex.Matches(output, "^ *" + name + "( .*)?$", RegexOptions.Multiline).Select(m => m.Value.Trim()).FirstOrDefault();
 
     public const string English = "click English;wait 0.4;";
     public const string Spanish = "click Espanol;wait 0.4;";
