@@ -370,6 +370,7 @@ public static class Scenes
         changeScene scenes = Common();
         dueloEtilicoLayout duel = Add<dueloEtilicoLayout>("Duelo");
         duel.atras = Home(scenes, "Back");
+        Host.pointerEvents.Clear();
         int slot = 0;
         for (int n = 2; n <= 6; n++)
         {

@@ -1,7 +1,6 @@
 // Stand-in for Unity's UI, animation and asset classes (Text, Image, Button, Toggle, Dropdown,
 // InputField, GridLayoutGroup, Animator, Sprite, TextAsset) and for UnityEvent, written from the
 // game's calls. Sprites are blank placeholders that carry only a name.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
