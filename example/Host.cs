@@ -15,10 +15,12 @@ public static class Host
     /// <summary>The press and release events of the duel's buttons, as the scene's pointer triggers.</summary>
     public static readonly Dictionary<GameObject, (UnityEvent down, UnityEvent up)> pointerEvents = new Dictionary<GameObject, (UnityEvent, UnityEvent)>();
 
-    /// <summary>Options: --seed N, --screen WIDTHxHEIGHT, --scene NAME (the scene to load first).</summary>
-    public static void Start(string[] args)
+    /// <summary>Options: --seed N, --screen WIDTHxHEIGHT. Every start opens 1.Inicio.</summary>
+    public static void Start(string[] args) => Start(args, "1.Inicio");
+
+    /// <summary>Starts at the caller's first scene; only a test's own call picks another than 1.Inicio.</summary>
+    public static void Start(string[] args, string first)
     {
-        string first = "1.Inicio";
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--seed") UnityEngine.Random.InitState(int.Parse(args[i + 1]));
@@ -28,7 +30,6 @@ public static class Host
                 Screen.width = int.Parse(size[0]);
                 Screen.height = int.Parse(size[1]);
             }
-            else if (args[i] == "--scene") first = args[i + 1];
         }
         Scenes.Register();
         Engine.Start(first);

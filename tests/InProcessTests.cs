@@ -9,12 +9,12 @@ using static Game;
 /// <summary>Jobs that a test must start in its own process: a completed purchase, and the scenes behind the hidden Ring of Fire button.</summary>
 public class InProcessTests
 {
-    static StringWriter Start(params string[] args)
+    static StringWriter Start(string first = "1.Inicio")
     {
         Directory.SetCurrentDirectory(NewFolder());
         var output = new StringWriter();
         Console.SetOut(output);
-        Host.Start(args);
+        Host.Start(new string[0], first);
         return output;
     }
 
@@ -49,7 +49,7 @@ public class InProcessTests
     [Fact]
     public void RingOfFirePlayersEnableNextFromTwo()
     {
-        StringWriter output = Start("--scene", "10.RingOfFireModos");
+        StringWriter output = Start("10.RingOfFireModos");
         string added = Commands(output, "type Name Ana;click Add;show;type Name Ana;click Add;type Name;click Add;type Name Luis;choose Gender 1;click Add;show;click Delete;click Next;wait 0.4");
         string[] shows = added.Split("RateCounter");
         Assert.Contains("Next sprite=next locked", shows[1]);
@@ -65,7 +65,7 @@ public class InProcessTests
     [Fact]
     public void RingOfFireDrawsEachCardOnce()
     {
-        StringWriter output = Start("--scene", "11.RingOfFire");
+        StringWriter output = Start("11.RingOfFire");
         Assert.Contains("Cards Available = " + string.Join(" ", Enumerable.Range(0, 52)) + " ", output.ToString());
         string drawn = Commands(output, string.Join(";", Enumerable.Repeat("click NextCard", 52)));
         string[] cards = drawn.Split('\n').Where(l => l.StartsWith("Next Card = ")).Select(l => l.Substring(12)).ToArray();

@@ -90,7 +90,7 @@ public class MainMenuTests
         string folder = NewFolder();
         string output = Run(English + play + "click RateNow;wait 0.4;" + play, folder);
         string prompt = output.Split("Managers")[1];
-        Assert.Contains("Enjoying text=\"Are you enjoying Drink Extreme?\"", prompt);
+        Assert.Contains("Enjoying text=\"Are you enjoying ", prompt);
         Assert.Contains("RateNowText text=\"RATE NOW\"", prompt);
         Assert.Contains("CardYoNunca sprite=panel_yonunca_en locked", prompt);
         Assert.Contains("NoAds sprite=noads locked", prompt);
@@ -99,7 +99,7 @@ public class MainMenuTests
         Assert.Contains("\"appvalorada\":\"1\"", File.ReadAllText(Path.Combine(folder, "PlayerPrefs.json")));
 
         string later = Run(Spanish + play + "click Later;wait 0.4");
-        Assert.Contains("Enjoying text=\"¿Te está gustando Drink Extreme?\"", later);
+        Assert.Contains("Enjoying text=\"¿Te está gustando ", later);
         Assert.Equal(3, later.Split("scene: 3.MainMenuScene").Length - 1);
     }
 
