@@ -1,6 +1,4 @@
 using System.IO;
-using System.Linq;
-using Store;
 using Xunit;
 using static Game;
 
