@@ -40,11 +40,14 @@ static class Game
         using Process process = Process.Start(start);
         process.StandardInput.Write(commands.Replace(";", "\n"));
         process.StandardInput.Close();
-        string output = process.StandardOutput.ReadToEnd();
-        process.WaitForExit();
-        Assert.Equal(0, process.ExitCode);
-        return output;
+        var output = process.StandardOutput.ReadToEndAsync();
+        if (!process.WaitForExit(60000)) process.Kill();
+        Assert.True(process.HasExited && process.ExitCode == 0, "the example hung or failed");
+        return output.Result;
     }
+
+    /// <summary>The path of a deck in a test's own folder.</summary>
+    public static string DeckIn(string folder, string deck) => Path.Combine(folder, "Assets", "Resources", "TxT's", deck);
 
     public static string[] Lines(string deck) => File.ReadAllText(Path.Combine(Decks, deck)).Split('\n');
 
