@@ -14,8 +14,8 @@ public class textImporterTajaExpres : MonoBehaviour
     {
         if (textFile != null)
         {
-            // One phrase per line; a trailing newline yields an empty last entry.
-            frasesFinal = textFile.text.Split('\n');
+            // One phrase per line; blank lines and a trailing newline are skipped.
+            frasesFinal = textFile.text.Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
             arrayComprobats = new bool[frasesFinal.Length];
             nextText();
 
@@ -50,8 +50,7 @@ public class textImporterTajaExpres : MonoBehaviour
         }
         arrayComprobats[rng] = true;
 
-        // A leading '%' marks a phrase that shows the user text box; an empty line here would
-        // throw on index 0.
+        // A leading '%' marks a phrase that shows the user text box.
         if (frasesFinal[rng][0] == '%')
         {
             textBox.text = comprobarFraseDeUsuari(frasesFinal[rng]);

@@ -55,18 +55,18 @@ public class textImporterVoA : MonoBehaviour
 
                 if (globalModes.voa_suave == true)
                 {
-                    frasesVerdad[cont] = textFileVerdad[0].text.Split('\n');
+                    frasesVerdad[cont] = textFileVerdad[0].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     totalVerdad = totalVerdad + frasesVerdad[cont].Length;
-                    frasesAtrevimiento[cont] = textFileAtrevimiento[0].text.Split('\n');
+                    frasesAtrevimiento[cont] = textFileAtrevimiento[0].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     totalAtrevimiento = totalAtrevimiento + frasesAtrevimiento[cont].Length;
 
                     cont++;
                 }
                 if (globalModes.voa_picante == true)
                 {
-                    frasesVerdad[cont] = textFileVerdad[1].text.Split('\n');
+                    frasesVerdad[cont] = textFileVerdad[1].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     totalVerdad = totalVerdad + frasesVerdad[cont].Length;
-                    frasesAtrevimiento[cont] = textFileAtrevimiento[1].text.Split('\n');
+                    frasesAtrevimiento[cont] = textFileAtrevimiento[1].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     totalAtrevimiento = totalAtrevimiento + frasesAtrevimiento[cont].Length;
 
                     cont++;
@@ -186,7 +186,7 @@ public class textImporterVoA : MonoBehaviour
     
     /// <summary>
     /// Replaces each '#' with a random player other than nomActual, and never the same name twice
-    /// in one phrase; it recurses on the rest after each '#'.
+    /// in one phrase while another player is left; it recurses on the rest after each '#'.
     /// </summary>
     private string treureFraseAmbNom(string frase, List<string> noms, string nomActual)
     {
@@ -216,9 +216,9 @@ public class textImporterVoA : MonoBehaviour
                 else
                 {
                     provisionalPlayer = globalModes.playerList[UnityEngine.Random.Range(0, globalModes.playerList.Count)].name;
-                    // Needs more distinct other players than placeholders, otherwise this never
-                    // ends.
-                    while (noms.Exists(nom => nom == provisionalPlayer) || provisionalPlayer == nomActual)
+                    // A name repeats only once every other player is already in this phrase.
+                    bool quedanNoms = globalModes.playerList.Exists(p => p.name != nomActual && !noms.Contains(p.name));
+                    while ((quedanNoms && noms.Exists(nom => nom == provisionalPlayer)) || provisionalPlayer == nomActual)
                     {
                         provisionalPlayer = globalModes.playerList[UnityEngine.Random.Range(0, globalModes.playerList.Count)].name;
                     }

@@ -33,43 +33,43 @@ public class textImporterYoNunca : MonoBehaviour
                 {
                     // Each selected category adds its lines to the total; textFile must hold at
                     // least seven assets in this order.
-                    frases[cont] = textFile[0].text.Split('\n');
+                    frases[cont] = textFile[0].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     total = total + frases[cont].Length;
                     cont++;
                 }
                 if (globalModes.yn_sexo == true)
                 {
-                    frases[cont] = textFile[1].text.Split('\n');
+                    frases[cont] = textFile[1].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     total = total + frases[cont].Length;
                     cont++;
                 }
                 if (globalModes.yn_verguenza == true)
                 {
-                    frases[cont] = textFile[2].text.Split('\n');
+                    frases[cont] = textFile[2].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     total = total + frases[cont].Length;
                     cont++;
                 }
                 if (globalModes.yn_instituto == true)
                 {
-                    frases[cont] = textFile[3].text.Split('\n');
+                    frases[cont] = textFile[3].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     total = total + frases[cont].Length;
                     cont++;
                 }
                 if (globalModes.yn_alcoholdrogas == true)
                 {
-                    frases[cont] = textFile[4].text.Split('\n');
+                    frases[cont] = textFile[4].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     total = total + frases[cont].Length;
                     cont++;
                 }
                 if (globalModes.yn_trabajo == true)
                 {
-                    frases[cont] = textFile[5].text.Split('\n');
+                    frases[cont] = textFile[5].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     total = total + frases[cont].Length;
                     cont++;
                 }
                 if (globalModes.yn_asqueroso == true)
                 {
-                    frases[cont] = textFile[6].text.Split('\n');
+                    frases[cont] = textFile[6].text.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                     total = total + frases[cont].Length;
                     cont++;
                 }

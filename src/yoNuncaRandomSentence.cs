@@ -22,7 +22,7 @@ public class yoNuncaRandomSentence : MonoBehaviour
         public int nextButtonCounter;
         public int numForNextSentence;
 
-        private swipeYoNunca swipeObject;
+        public swipeYoNunca swipeObject;
         private bool[] comprobats;
         private bool quedenFrases;
 
@@ -35,7 +35,7 @@ public class yoNuncaRandomSentence : MonoBehaviour
             // Without txt, comprobats stays null and nextText would throw.
             if (txt)
             {
-                frases = txt.text.Split('\n');
+                frases = txt.text.Split(new[] { '\n' }, System.StringSplitOptions.RemoveEmptyEntries);
                 comprobats = new bool[frases.Length];
             }
 
@@ -55,8 +55,7 @@ public class yoNuncaRandomSentence : MonoBehaviour
                 cartaSuperior.SetActive(true);
                 nextButtonCounter = 0;
                 numForNextSentence = Random.Range(8, 11); 
-                // Controls stay locked until unlocked elsewhere; swipeObject is never assigned
-                // here, so swipes are only blocked if it is set.
+                // Controls, swipes included, stay locked until closeButton.hide unlocks them.
                 nextButton.interactable = false;
                 homeButton.interactable = false;
                 if (swipeObject != null) swipeObject.canSwipe = false; 

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 using static Game;
@@ -58,8 +59,10 @@ public class DueloTajaTests
     [InlineData(English, "taja_expres_en.txt", "taja_bonus_en.txt", "Added by a user")]
     public void TajaExpresCardsWithoutRepeatsAndBonusCard(string language, string deck, string bonus, string label)
     {
+        string folder = NewFolder();
+        foreach (string file in new[] { deck, bonus }) File.AppendAllText(DeckIn(folder, file), "\n");
         string output = Run(language + "click CardTajaExpres;click PlayTajaExpres;wait 0.4;show;swipe left;show;swipe right;show;swipe left;show;swipe left;show;"
-            + "click Next;click Next;click Next;show;click Next;click Next;click Next;show;click BonusCard;wait 0.5;show;click CloseBonus;show");
+            + "click Next;click Next;click Next;show;click Next;click Next;click Next;show;click BonusCard;wait 0.5;show;click CloseBonus;show", folder);
         string[] shows = output.Split("Managers").Skip(1).ToArray();
         string[] lines = Lines(deck);
         Assert.Equal(lines.Select(l => l.TrimStart('%')).OrderBy(l => l), shows.Take(5).Select(s => Texts(s, "Card").Single()).OrderBy(l => l));

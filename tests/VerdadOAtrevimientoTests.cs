@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -62,6 +63,21 @@ public class VerdadOAtrevimientoTests
             Assert.Equal(System.Math.Max(0, sources[i].line.Count(c => c == '#') - 1), sources[i].names.Length);
             Assert.Equal(sources[i].names.Distinct(), sources[i].names);
             Assert.All(sources[i].names, name => Assert.Contains(name, new[] { "Ana", "Luis", "Marta" }.Except(new[] { playing[i] })));
+        }
+    }
+
+    [Fact]
+    public void MorePlaceholdersThanOtherPlayersRepeatANameAndATrailingNewlineDrawsNothing()
+    {
+        string folder = NewFolder();
+        File.WriteAllText(DeckIn(folder, "truth_soft_en.txt"), "#Pick #, # or # to drink with you\n");
+        string output = Run(English + Modes + ThreePlayers + "toggle Suave;click Next;wait 0.4;click Truth;show;click Truth;show", folder);
+        foreach (string show in output.Split("Managers").Skip(1))
+        {
+            string[] names = Source(Texts(show, "Card").Single(), new[] { "#Pick #, # or # to drink with you" }).names;
+            string[] others = new[] { "Ana", "Luis", "Marta" }.Except(new[] { Texts(show, "Playing").Single().Replace("Playing: ", "") }).ToArray();
+            Assert.Equal(others.OrderBy(n => n), names.Distinct().OrderBy(n => n));
+            Assert.Equal(3, names.Length);
         }
     }
 

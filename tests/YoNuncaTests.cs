@@ -45,7 +45,7 @@ public class YoNuncaTests
     {
         string folder = NewFolder();
         string[] before = Lines("yn_sexualidad.txt");
-        string output = Run(Spanish + Modes + "click AddSentence;toggle Sexualidad;click Next;wait 0.4;show" + string.Concat(Enumerable.Repeat(";swipe left;show", 13)), folder);
+        string output = Run(Spanish + Modes + "click AddSentence;toggle Sexualidad;click Next;wait 0.4;show" + string.Concat(Enumerable.Repeat(";swipe left;show;click BonusCard;wait 0.5;click CloseBonus", 13)), folder);
         string text = File.ReadAllText(Path.Combine(folder, "Assets", "Resources", "TxT's", "yn_sexualidad.txt"));
         string[] added = Lines("new_sexualidad.txt");
         Assert.Equal(before.Concat(added), text.Split('\n'));
@@ -58,7 +58,9 @@ public class YoNuncaTests
     [InlineData(English, "yn_shame_en.txt", "yn_highschool_en.txt", "Added by a user", "yonunca_title_en")]
     public void GameShowsChosenCategoriesWithoutRepeats(string language, string shame, string school, string label, string title)
     {
-        string output = Run(language + Modes + "toggle Verguenza;toggle Instituto;click Next;wait 0.4;show;click Next;show;swipe left;show;swipe right;show;click Next;show;click Next;show;click Next;show;click Next;show");
+        string folder = NewFolder();
+        foreach (string file in new[] { shame, school }) File.WriteAllText(DeckIn(folder, file), string.Join("\n\n", Lines(file)) + "\n");
+        string output = Run(language + Modes + "toggle Verguenza;toggle Instituto;click Next;wait 0.4;show;click Next;show;swipe left;show;swipe right;show;click Next;show;click Next;show;click Next;show;click Next;show", folder);
         string[] deck = Lines(shame).Concat(Lines(school)).ToArray();
         var cards = Texts(output, "Card");
         Assert.Equal(deck.Select(l => l.TrimStart('%')).OrderBy(l => l), cards.OrderBy(l => l));
