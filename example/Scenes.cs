@@ -248,11 +248,12 @@ public static class Scenes
     static Text Card(yoNuncaRandomSentence bonus, textImporterYoNunca yoNunca, textImporterTajaExpres tajaExpres)
     {
         Text card = Label("Card");
-        card.transform.position = new Vector3(540, 960, 0);
+        (card.transform.position, card.color) = (new Vector3(540, 960, 0), new Color { r = 1, g = 1, b = 1, a = 1 });
         swipe swipeControls = Add<swipe>("Swipe");
         swipeYoNunca swiped = swipeControls.With<swipeYoNunca>();
         (swipeControls.yoNuncaText, swipeControls.swipeObject) = (card, swiped);
         (swiped.swipecontrols, swiped.textYN, swiped.textTE, swiped.randomSentence, swiped.yoNuncaText) = (swipeControls, yoNunca, tajaExpres, bonus, card);
+        bonus.swipeObject = bonus.cartaInferior.GetComponentInChildren<closeButton>().swipeObject = swiped;
         return card;
     }
 

@@ -10,6 +10,7 @@ public class closeButton : MonoBehaviour
     public Button selectAll;
     public Button addSentence;
     public ButtonNext nextButtonScript;
+    public swipeYoNunca swipeObject;
     public Button[] infos;
     public Toggle[] toggles;
     public void hide()
@@ -31,6 +32,10 @@ public class closeButton : MonoBehaviour
         if (addSentence != null)
         {
             addSentence.interactable = true;
+        }
+        if (swipeObject != null)
+        {
+            swipeObject.canSwipe = true;
         }
         if (nextButtonScript != null)
         {

@@ -28,6 +28,7 @@ public class swipe : MonoBehaviour
         // Drag offsets and every release snap back to this position, so it must be read before any
         // drag moves the text.
         initialTextPos = yoNuncaText.transform.position;
+        color = yoNuncaText.color;
     }
 
     // Update is called once per frame
@@ -128,8 +129,7 @@ public class swipe : MonoBehaviour
 
     private void Reset()
     {
-        // color's rgb is never set here, so the text is drawn with whatever rgb this field holds,
-        // only alpha is reset to 1.
+        // Only alpha is reset to 1; the rgb stays the text's own colour, read in Start.
         startTouch = swipeDelta = Vector2.zero;
         isDraging = false;
 

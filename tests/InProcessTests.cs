@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>Jobs that a test must start in its own process: a completed purchase, and the scenes behind the hidden Ring of Fire button.</summary>
+/// <summary>Jobs that a test must start in its own process: a completed purchase, the card text's colour, and the scenes behind the hidden Ring of Fire button.</summary>
 public class InProcessTests
 {
     static StringWriter Start(string first = "1.Inicio")
@@ -44,6 +44,15 @@ public class InProcessTests
         Assert.Contains("scene: 5.YoNuncaJuego", paid);
         Assert.DoesNotContain("NoAds sprite", paid);
         Assert.DoesNotContain(" RingOfFire sprite", paid);
+    }
+
+    [Fact]
+    public void CardTextKeepsItsColourAfterASwipe()
+    {
+        StringWriter output = Start();
+        Commands(output, Spanish + "click CardYoNunca;click PlayYoNunca;wait 0.4;toggle Instituto;click Next;wait 0.4;swipe left");
+        Color color = Engine.Hierarchy(true).Single(go => go.name == "Card").GetComponent<UnityEngine.UI.Text>().color;
+        Assert.Equal((1f, 1f, 1f, 1f), (color.r, color.g, color.b, color.a));
     }
 
     [Fact]
