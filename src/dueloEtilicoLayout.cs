@@ -28,10 +28,11 @@ public class dueloEtilicoLayout : MonoBehaviour
 
     private int pos; //posició
     /// <summary>
-    /// Worked example: at 250 per second and 60 fps, 250 × 0.0167 ≈ 4.17, and Convert.ToInt32
-    /// rounds that to 4 per frame.
+    /// Worked example: at 250 per second and 60 fps, each frame adds 250 × 0.0167 ≈ 4.17 to
+    /// restoARestar and takes its whole part, so frames take 4 or 5 and a second takes 250.
     /// </summary>
     private int numARestar; //de 100 a 399: el que es resta per segon.
+    private float restoARestar; //la fracció que encara no s'ha restat
     void Start()
     {
         // The integer Range excludes 400. One rate is drawn per round and shared by all players.
@@ -148,13 +149,16 @@ public class dueloEtilicoLayout : MonoBehaviour
 
         if (juegoEmpezado)//si ha empezado el juego, empezará a bajar el número de segundos hasta que se acabe
         {
+            restoARestar += numARestar * Time.deltaTime;
+            int resta = (int)restoARestar;
+            restoARestar -= resta;
             for (int i = 0; i < players.Length; i++)
             {
                 if (players[i].buttonPressed)
                 {
                     // Counters can go below zero. Negative values are ranked separately in
                     // showResult.
-                    players[i].initialValue -= System.Convert.ToInt32(numARestar * Time.deltaTime);
+                    players[i].initialValue -= resta;
                     players[i].actualButton.GetComponentInChildren<Text>().text = players[i].initialValue.ToString();
                 }
             }
@@ -294,6 +298,9 @@ public class dueloEtilicoLayout : MonoBehaviour
                 case 5:
                     panora.GetComponentInChildren<Text>().text = "1: Te salvas\n2: Bebes 2 tragos\n3: Bebes 3 tragos\n4: Bebes 4 tragos\n5: Bebes 5 tragos";
                     break;
+                case 6:
+                    panora.GetComponentInChildren<Text>().text = "1: Te salvas\n2: Bebes 2 tragos\n3: Bebes 3 tragos\n4: Bebes 4 tragos\n5: Bebes 5 tragos\n6: Bebes 6 tragos";
+                    break;
             }
             if (panora)
                 panora.transform.position -= new Vector3(2 * Screen.width, 0, 0);
@@ -317,6 +324,9 @@ public class dueloEtilicoLayout : MonoBehaviour
                     break;
                 case 5:
                     panora.GetComponentInChildren<Text>().text = "1: You're saved\n2: Drink twice\n3: Drink 3 times\n4: Drink 4 times\n5: Drink 5 times";
+                    break;
+                case 6:
+                    panora.GetComponentInChildren<Text>().text = "1: You're saved\n2: Drink twice\n3: Drink 3 times\n4: Drink 4 times\n5: Drink 5 times\n6: Drink 6 times";
                     break;
             }
             if (panora)
