@@ -14,9 +14,8 @@ public class atras : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey stays true on every frame that Escape is held, so the click can fire several
-        // times.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame Escape goes down, so holding it clicks once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             mainMenuButton.onClick.Invoke();
         }
