@@ -70,11 +70,12 @@ public class VerdadOAtrevimientoTests
     public void MorePlaceholdersThanOtherPlayersRepeatANameAndATrailingNewlineDrawsNothing()
     {
         string folder = NewFolder();
-        File.WriteAllText(DeckIn(folder, "truth_soft_en.txt"), "#Pick #, # or # to drink with you\n");
+        const string truth = "#Pick #, # or # to drink with you";
+        File.WriteAllText(DeckIn(folder, "truth_soft_en.txt"), truth + "\n");
         string output = Run(English + Modes + ThreePlayers + "toggle Suave;click Next;wait 0.4;click Truth;show;click Truth;show", folder);
         foreach (string show in output.Split("Managers").Skip(1))
         {
-            string[] names = Source(Texts(show, "Card").Single(), new[] { "#Pick #, # or # to drink with you" }).names;
+            string[] names = Source(Texts(show, "Card").Single(), new[] { truth }).names;
             string[] others = new[] { "Ana", "Luis", "Marta" }.Except(new[] { Texts(show, "Playing").Single().Replace("Playing: ", "") }).ToArray();
             Assert.Equal(others.OrderBy(n => n), names.Distinct().OrderBy(n => n));
             Assert.Equal(3, names.Length);

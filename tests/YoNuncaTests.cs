@@ -46,10 +46,10 @@ public class YoNuncaTests
         string folder = NewFolder();
         string[] before = Lines("yn_sexualidad.txt");
         string output = Run(Spanish + Modes + "click AddSentence;toggle Sexualidad;click Next;wait 0.4;show" + string.Concat(Enumerable.Repeat(";swipe left;show;click BonusCard;wait 0.5;click CloseBonus", 13)), folder);
-        string text = File.ReadAllText(Path.Combine(folder, "Assets", "Resources", "TxT's", "yn_sexualidad.txt"));
+        string text = File.ReadAllText(DeckIn(folder, "yn_sexualidad.txt"));
         string[] added = Lines("new_sexualidad.txt");
         Assert.Equal(before.Concat(added), text.Split('\n'));
-        Assert.Equal(Lines("yn_adolescencia.txt"), File.ReadAllLines(Path.Combine(folder, "Assets", "Resources", "TxT's", "yn_adolescencia.txt")));
+        Assert.Equal(Lines("yn_adolescencia.txt"), File.ReadAllLines(DeckIn(folder, "yn_adolescencia.txt")));
         Assert.Equal(before.Concat(added.Select(l => l.Substring(1))).OrderBy(l => l), Texts(output, "Card").OrderBy(l => l));
     }
 
