@@ -201,24 +201,24 @@ public class dueloEtilicoLayout : MonoBehaviour
             players[i].resultado.gameObject.SetActive(true);
         }
 
-        // Each pass swaps the largest remaining value (held in min) to the end, giving ascending
+        // Each pass swaps the largest remaining value (held in max) to the end, giving ascending
         // order. For example, 300, -50, 120 becomes -50, 120, 300.
         for (int i = 0; i < players.Length - 1; i++)//ordenamos de menor a mayor valor
         {
-            int min = players[0].initialValue;
-            int minIndex = 0;
+            int max = players[0].initialValue;
+            int maxIndex = 0;
             for (int j = 1; j < players.Length - i; j++)
             {
-                if (players[j].initialValue > min)
+                if (players[j].initialValue > max)
                 {
-                    min = players[j].initialValue;
-                    minIndex = j;
+                    max = players[j].initialValue;
+                    maxIndex = j;
                 }
             }
             print("i = " + i);
             dePlayer auxiliar = players[players.Length - i - 1];
-            players[players.Length - i - 1] = players[minIndex];
-            players[minIndex] = auxiliar;
+            players[players.Length - i - 1] = players[maxIndex];
+            players[maxIndex] = auxiliar;
 
         }
 
