@@ -39,7 +39,7 @@ public class AddSentences : MonoBehaviour
     public void Load10Sentences()
     {
         bool done = false;
-        for (int i = 0; i < 7 && !done; i++) //esto cargará las frases a cada txt posible dentro de nuestro directorio
+        for (int i = 0; i < paths.Length && !done; i++) //esto cargará las frases a cada txt posible dentro de nuestro directorio
         {
             print("path = " + paths[i]);
             // Split on '\n' counts a trailing newline as an extra empty entry: 10 lines ending in

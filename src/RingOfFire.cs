@@ -45,10 +45,10 @@ public class RingOfFire : MonoBehaviour {
     public void NextCard() {
         // Random.Range with ints excludes the upper bound, so card indices run 0 to 51, matching
         // the 52 slots of cardsAlreadyTaken.
-        int nextCard = Random.Range(0, 52);
+        int nextCard = Random.Range(0, globalModes.cardsAlreadyTaken.Length);
         // Retries at most 1000 times; once all 52 cards are taken the loop gives up and the last
         // drawn card is marked taken again.
-        for (int i = 0; globalModes.cardsAlreadyTaken[nextCard] == true && i < 1000; nextCard = Random.Range(0, 52), i++)
+        for (int i = 0; globalModes.cardsAlreadyTaken[nextCard] == true && i < 1000; nextCard = Random.Range(0, globalModes.cardsAlreadyTaken.Length), i++)
         {
         }
         globalModes.cardsAlreadyTaken[nextCard] = true;
