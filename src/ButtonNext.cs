@@ -43,8 +43,7 @@ public class ButtonNext : MonoBehaviour
         }
         else //VoA --> Vertificat que almenys estigui segellat suave o picante i que haguin mes de 1 players.VeriftAlMenysUnSegellat
         {   
-            Scene cs2 = SceneManager.GetActiveScene();
-            if (cs2.name == "6.VOAModos")
+            if (cs.name == "6.VOAModos")
             {
                 // Needs at least one level and more than two players.
                 if ((suave.isOn == false && picante.isOn == false) || globalModes.playerList.Count <= 2)
@@ -57,10 +56,10 @@ public class ButtonNext : MonoBehaviour
                     nextButton.interactable = true;
                 }
             }
-            else if (SceneManager.GetActiveScene().name == "10.RingOfFireModos")
+            else if (cs.name == "10.RingOfFireModos")
             {
                 // Ring of Fire needs at least two players.
-                nextButton.interactable = globalModes.ROFplayers.Count > 1 ? true : false;
+                nextButton.interactable = globalModes.ROFplayers.Count > 1;
             }
 
         }

@@ -164,10 +164,7 @@ public class LanguageManager : MonoBehaviour
             }
             else
             {
-                    // Each branch asks SceneManager again for the active scene; the result is the
-                    // same scene as the outer lookup.
-                    Scene scene2 = SceneManager.GetActiveScene();
-                    if (scene2.name == "4.YoNuncaModos")
+                    if (scene.name == "4.YoNuncaModos")
                     {
                         temasImageOriginal.sprite = temasImageEspanol;
                         nextImageOriginal.sprite = nextImageEspanol;
@@ -183,8 +180,7 @@ public class LanguageManager : MonoBehaviour
                     }
                     else
                     {
-                        Scene scene1 = SceneManager.GetActiveScene();
-                        if (scene1.name == "5.YoNuncaJuego")
+                        if (scene.name == "5.YoNuncaJuego")
                         {
                             yoNuncaTituloOriginal.sprite = yoNuncaTituloEspanol;
                             añadidadPorUsuarioOriginal.text = "Añadida por un usuario";
@@ -197,8 +193,7 @@ public class LanguageManager : MonoBehaviour
                         }
                         else
                         {
-                            Scene scene3 = SceneManager.GetActiveScene();
-                            if (scene3.name == "6.VOAModos")
+                            if (scene.name == "6.VOAModos")
                             {
                                 infoSuaveOriginal.text = "Un modo para perder la vergüenza, apto para todo el mundo";
                                 infoPicanteOriginal.text = "Un modo para los más salvajes, no apto para tímidos ni parejas celosas";
@@ -212,8 +207,7 @@ public class LanguageManager : MonoBehaviour
                             }
                             else
                             {
-                                Scene scene4 = SceneManager.GetActiveScene();
-                                if (scene4.name == "7.VOAJuego")
+                                if (scene.name == "7.VOAJuego")
                                 {
                                     VOriginal.sprite = VEspanol;
                                     AOriginal.sprite = AEspanol;
@@ -227,8 +221,7 @@ public class LanguageManager : MonoBehaviour
                                 }
                                 else
                                 {
-                                    Scene scene5 = SceneManager.GetActiveScene();
-                                    if(scene5.name == "8.DueloEtilicoModos")
+                                    if(scene.name == "8.DueloEtilicoModos")
                                     {
                                         seleccionJugadorOriginal.sprite = seleccionJugadorEspanol;
                                         playDEOriginal.sprite = playDEEspanol;
@@ -243,17 +236,15 @@ public class LanguageManager : MonoBehaviour
                                     }
                                     else
                                     {
-                                        Scene scene6 = SceneManager.GetActiveScene();
-                                        if(scene6.name == "9.DueloEtilicoJuego")
+                                        if(scene.name == "9.DueloEtilicoJuego")
                                         {
                                             cerrarOriginal.sprite = cerrarDEEspanol;
                                         }
                                         else
                                         {
-                                            Scene scene7 = SceneManager.GetActiveScene();
                                             // The Taja Expres scene uses a single deck, not an
                                             // array, unlike the Yo Nunca and VoA importers.
-                                            if (scene7.name == "12.TajaExpres")
+                                            if (scene.name == "12.TajaExpres")
                                             {
                                                 addedByUserOriginal.text = "Añadida por un usuario";
                                                 textAssetRandomSentenceTEOriginal.txt = textAssetRandomSentenceTEEspanol;
@@ -301,8 +292,7 @@ public class LanguageManager : MonoBehaviour
             else
             {
                 
-                    Scene scene2 = SceneManager.GetActiveScene();
-                    if (scene2.name == "4.YoNuncaModos")
+                    if (scene.name == "4.YoNuncaModos")
                     {
                         temasImageOriginal.sprite = temasImageIngles;
                         nextImageOriginal.sprite = nextImageIngles;
@@ -316,8 +306,7 @@ public class LanguageManager : MonoBehaviour
                     }
                     else
                     {
-                        Scene scene1 = SceneManager.GetActiveScene();
-                        if (scene1.name == "5.YoNuncaJuego")
+                        if (scene.name == "5.YoNuncaJuego")
                         {
                             yoNuncaTituloOriginal.sprite = yoNuncaTitutloIngles;
                             // Stretches the English title vertically by 1.5 each time Awake runs
@@ -332,8 +321,7 @@ public class LanguageManager : MonoBehaviour
                         }
                         else
                         {
-                            Scene scene3 = SceneManager.GetActiveScene();
-                            if (scene3.name == "6.VOAModos")
+                            if (scene.name == "6.VOAModos")
                             {
                                 infoSuaveOriginal.text = "A mode to get over your shyness, suitable for everyone";
                                 infoPicanteOriginal.text = "A mode for the wildest players, not suitable for shy people or jealous couples";
@@ -346,8 +334,7 @@ public class LanguageManager : MonoBehaviour
                             }
                             else
                             {
-                                Scene scene4 = SceneManager.GetActiveScene();
-                                if (scene4.name == "7.VOAJuego")
+                                if (scene.name == "7.VOAJuego")
                                 {
                                     VOriginal.sprite = VIngles;
                                     AOriginal.sprite = AIngles;
@@ -359,8 +346,7 @@ public class LanguageManager : MonoBehaviour
                                 }
                                 else
                                 {
-                                    Scene scene5 = SceneManager.GetActiveScene();
-                                    if (scene5.name == "8.DueloEtilicoModos")
+                                    if (scene.name == "8.DueloEtilicoModos")
                                     {
                                         seleccionJugadorOriginal.sprite = seleccionJugadorIngles;
                                         playDEOriginal.sprite = playDEIngles;
@@ -374,12 +360,11 @@ public class LanguageManager : MonoBehaviour
                                     }
                                     else
                                     {
-                                        Scene scene6 = SceneManager.GetActiveScene();
-                                        if (scene6.name == "9.DueloEtilicoJuego")
+                                        if (scene.name == "9.DueloEtilicoJuego")
                                         {
                                             cerrarOriginal.sprite = cerrarDEIngles;
                                         }
-                                        else if (SceneManager.GetActiveScene().name == "12.TajaExpres")
+                                        else if (scene.name == "12.TajaExpres")
                                         {
                                             addedByUserOriginal.text = "Added by a user";
                                             textAssetRandomSentenceTEOriginal.txt = textAssetRandomSentenceTEIngles;

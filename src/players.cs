@@ -64,7 +64,7 @@ public class players : MonoBehaviour {
         else
         {
             // In any other scene, addPlayer does nothing.
-            if(SceneManager.GetActiveScene().name == "10.RingOfFireModos")
+            if(scene.name == "10.RingOfFireModos")
             {
                 if (nameIF.text != string.Empty && !globalModes.ROFplayers.Exists(player => player.name == nameIF.text)) //si el textobox del nombre no es vacio y no exsite
                 {
@@ -111,7 +111,7 @@ public class players : MonoBehaviour {
 
             }
         }
-        else if(SceneManager.GetActiveScene().name == "10.RingOfFireModos")
+        else if(scene.name == "10.RingOfFireModos")
         {
             for (int i = 0; i < globalModes.ROFplayers.Count; i++)
             {

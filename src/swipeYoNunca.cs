@@ -37,7 +37,7 @@ public class swipeYoNunca : MonoBehaviour
                 {
                     textYN.nextText(); 
                 }
-                else if(SceneManager.GetActiveScene().name == "12.TajaExpres")
+                else if(actualScene.name == "12.TajaExpres")
                 {
                     textTE.nextText();
                 } 
