@@ -11,7 +11,7 @@ public static class Helper
     public static string Serialize<T>(this T toSerialize)
     {
         XmlSerializer xmlSerializer = new XmlSerializer(typeof(T));
-        System.IO.StringWriter textWriter = new System.IO.StringWriter();
+        StringWriter textWriter = new StringWriter();
         xmlSerializer.Serialize(textWriter, toSerialize);
         return textWriter.ToString();
     }

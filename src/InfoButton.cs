@@ -28,7 +28,7 @@ public class InfoButton : MonoBehaviour
     {
         if (image != null)
         {
-            image.transform.position = new Vector3(initialPos.x, initialPos.y, initialPos.z);
+            image.transform.position = initialPos;
             image.gameObject.SetActive(true);
         }
         if (nextButtonScript != null)

@@ -13,7 +13,7 @@ public class deletePlayer : MonoBehaviour
         // a listed player's name. Only the first match is removed.
         globalModes.playerList.RemoveAt(
             globalModes.playerList.FindIndex(delegate (player player) {
-                return player.name == text.text.Substring(0, text.text.Length); }
+                return player.name == text.text; }
             )
             );
         Destroy(imageToDelete.gameObject);

@@ -274,7 +274,7 @@ public class dueloEtilicoLayout : MonoBehaviour
     }
     void showPanoras()
     {
-        atras.GetComponent<Button>().interactable = false;
+        atras.interactable = false;
         // idioma must be exactly "espanol" or "ingles". Any other value leaves the panel off
         // screen.
         if (globalModes.idioma == "espanol")
@@ -340,7 +340,7 @@ public class dueloEtilicoLayout : MonoBehaviour
     /// </summary>
     public void resetDE()
     {
-        atras.GetComponent<Button>().interactable = true;
+        atras.interactable = true;
         Start();
     }
 }
