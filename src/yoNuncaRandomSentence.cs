@@ -89,18 +89,18 @@ public class yoNuncaRandomSentence : MonoBehaviour
                 textRandomSentenceImage.text = frases[ranValue];
                 comprobats[ranValue] = true;
 
-                bool boolean = false; 
+                bool quedaFrase = false; 
                 // quedenFrases becomes false once the last unused entry has been taken.
-                for (int i = 0; i < comprobats.Length && boolean == false; i++)
+                for (int i = 0; i < comprobats.Length && quedaFrase == false; i++)
                 {
                     if (comprobats[i] == false)
                     {
                         quedenFrases = true;
-                        boolean = true; 
+                        quedaFrase = true; 
                     }
                 }
 
-                if(boolean == false)
+                if(quedaFrase == false)
                 {
                     quedenFrases = false; 
                 }
